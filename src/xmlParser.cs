@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class xmlParser : MonoBehaviour {
+
+	public static string LevelText = "Level";
+}
