@@ -37,6 +37,8 @@ public class EmailSubscription : MonoBehaviour
 
     public GameObject loader;
 
+    public string adresaServera = "http://newsletter.example/subscribe";
+
     bool proveriErrorIme;
     bool proveriErrorEmail;
 
@@ -367,7 +369,7 @@ public class EmailSubscription : MonoBehaviour
 
         var headers = form.headers;
 
-        WWW w = new WWW("http://newsletter.example/subscribe", form.data, headers);
+        WWW w = new WWW(adresaServera, form.data, headers);
 
         yield return w;
 

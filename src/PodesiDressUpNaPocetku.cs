@@ -276,6 +276,7 @@ public class PodesiDressUpNaPocetku : MonoBehaviour {
 		PrebaciSlikuTepihKupatilo(BrojIzabranTepihKupatilo);
 		PrebaciSlikuZidKupatilo(BrojIzabranZidKupatilo);
 		PrebaciSlikuPodKupatilo(BrojIzabranPodKupatilo);
+		PrebaciSlikuVrata(BrojIzabranaVrata);
 	}
 
 	void PrebaciSlikuTepihKupatilo(int broj){
@@ -341,8 +342,8 @@ public class PodesiDressUpNaPocetku : MonoBehaviour {
 	}
 
 	void PrebaciSlikuZidSpavaca(int broj){
-		ZidMat.mainTexture = Resources.Load ("SobeDressUp/ZidoviPaterni/PaternZid" + broj.ToString ()) as Texture2D;
-		ZidMat.mainTextureScale = dressSpavaca.VratiTilingZidSpavaca (broj);
+		ZidMatSpavaca.mainTexture = Resources.Load ("SobeDressUp/ZidoviPaterni/PaternZid" + broj.ToString ()) as Texture2D;
+		ZidMatSpavaca.mainTextureScale = dressSpavaca.VratiTilingZidSpavaca (broj);
 		Resources.UnloadUnusedAssets ();
 	}
 

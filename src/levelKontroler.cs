@@ -315,7 +315,7 @@ public class LevelKontroler : MonoBehaviour {
     void UcitajZid(int zid, int mat)
     {
         Dobici[mat].mainTexture = Resources.Load("SobeDressUp/ZidoviPaterni/PaternZid" + zid.ToString()) as Texture2D;
-        Dobici[mat].mainTextureScale = new Vector2(OdnosXZidovi[zid], OdnosXZidovi[zid]);
+        Dobici[mat].mainTextureScale = new Vector2(OdnosXZidovi[zid], OdnosYZidovi[zid]);
 
     }
 

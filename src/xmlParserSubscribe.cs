@@ -22,6 +22,7 @@ public class xmlParserSubscribe : MonoBehaviour {
     }
     
     void OnEnable () {
+        PromeniJezikSubscribe();
 	}
 	
 
