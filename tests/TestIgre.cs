@@ -14,7 +14,7 @@ using Xunit;
 /// Each test starts as the game does: every static field as the game sets it at start, PlayerPrefs
 /// empty, and primer's scene built anew; it then works through primer's commands.
 /// </summary>
-public abstract class TestIgre {
+public abstract class TestIgre : IDisposable {
 
 	protected static ServerNewslettera Server;
 	protected Scena scena;
@@ -47,6 +47,10 @@ public abstract class TestIgre {
 		PlayerPrefs.Ucitaj(prefs);
 		scena = new Scena(Server.Adresa);
 		komande = new Komande(scena);
+	}
+
+	public void Dispose () {
+		File.Delete(prefs);
 	}
 
 	// Closes the game, as `kraj` does, and starts it again with what it saved.

@@ -33,11 +33,9 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Texture2D texture;
-
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture, name = texture.name };
+			return new Sprite { name = texture.name };
 		}
 	}
 
@@ -91,7 +89,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Transform transform;
-		public float distance;
 	}
 
 	// An orthographic camera looking along +z: a screen pixel maps to a world point and back in a straight line.
@@ -150,7 +147,6 @@ namespace UnityEngine
 				if (centar.z + pola.z < ray.origin.z || daljina > maxDistance || daljina >= najbliza) continue;
 				najbliza = daljina;
 				hitInfo.transform = objekat.transform;
-				hitInfo.distance = System.Math.Max(daljina, 0f);
 			}
 			return hitInfo.transform;
 		}
@@ -174,7 +170,6 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> stanja = new Dictionary<string, AnimationState>();
-		string svira;
 
 		public AnimationState this[string name]
 		{
@@ -187,19 +182,10 @@ namespace UnityEngine
 
 		public bool Play(string animation)
 		{
-			svira = animation;
 			return true;
 		}
 
-		public void Stop(string name)
-		{
-			if (svira == name) svira = null;
-		}
-
-		public bool IsPlaying(string name)
-		{
-			return svira == name;
-		}
+		public void Stop(string name) { }
 	}
 
 	public class ParticleSystem : Component

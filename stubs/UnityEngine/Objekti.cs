@@ -37,11 +37,6 @@ namespace UnityEngine
 			return base.GetHashCode();
 		}
 
-		public override string ToString()
-		{
-			return name;
-		}
-
 		// Takes effect at the end of the frame, as in Unity.
 		public static void Destroy(Object o)
 		{
@@ -267,8 +262,6 @@ namespace UnityEngine
 			get { return roditelj == null ? localPosition : roditelj.position + localPosition; }
 			set { localPosition = roditelj == null ? value : value - roditelj.position; }
 		}
-
-		public int childCount { get { return deca.Count; } }
 
 		public Transform GetChild(int index)
 		{

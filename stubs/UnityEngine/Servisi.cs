@@ -160,7 +160,6 @@ namespace UnityEngine
 	{
 		static HttpClient klijent = new HttpClient(new HttpClientHandler { UseProxy = false });
 		public string error;
-		public string text;
 
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
@@ -171,7 +170,6 @@ namespace UnityEngine
 			try
 			{
 				HttpResponseMessage odgovor = klijent.Send(zahtev);
-				text = new StreamReader(odgovor.Content.ReadAsStream()).ReadToEnd();
 				if (!odgovor.IsSuccessStatusCode) error = (int)odgovor.StatusCode + " " + odgovor.ReasonPhrase;
 			}
 			catch (Exception e)
