@@ -5,6 +5,10 @@ public class glavniEkran : MonoBehaviour {
 	public TextMesh BrojPotionsTXT;
 	public KontrolaEkrana kontrolaEkrana;
 
+	void Start () {
+		OsveziBroj();
+	}
+
 	// Tutorijal traje dok nije sacuvan kljuc "tutorijal".
 	public bool ProveriDaLiJeTutorijal () {
 		return !PlayerPrefs.HasKey("tutorijal");

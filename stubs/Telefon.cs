@@ -1,7 +1,7 @@
 // Stands in for the phone behind Komunikacija: its installed packages (the host sets them), its
 // analytics, and its ad networks (a rewarded video that plays to its end and then calls back, an
-// interstitial that can be closed, a native ad whose openings are counted). Nothing is shown: each
-// keeps and prints what happened.
+// interstitial that can be closed, a native ad that can be opened). Nothing is shown: each prints
+// what happened.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,8 +12,6 @@ public static class Telefon
 	public static List<string> InstaliraniPaketi = new List<string>();
 	public static List<string> Dogadjaji = new List<string>();
 	public static float TrajanjeVidea = 1f;
-	public static bool InterstitialOtvoren;
-	public static int OtvaranjaNativeAd;
 
 	public static bool DaLiJeInstalirana(string paket)
 	{
@@ -37,12 +35,11 @@ public static class Telefon
 
 	public static void ZatvoriInterstitial()
 	{
-		InterstitialOtvoren = false;
+		Debug.Log("Interstitial zatvoren");
 	}
 
 	public static void OtvoriNativeAd()
 	{
-		OtvaranjaNativeAd++;
 		Debug.Log("Native reklama otvorena");
 	}
 }

@@ -7,6 +7,7 @@ public class LevelTest : TestIgre {
 
 	[Fact]
 	public void J7_PoeniPrekoMaksimumaDizuLevelDajuPotionIPokazujuDvaDela () {
+		Assert.Equal("1", Tekst("BrojPotions"));
 		PlayerPrefs.SetString("tutorijal", "aaa");
 		Izvrsi("posalji LevelKontroler PovecajPoene 10", "cekaj 2");
 		Assert.InRange(Materijal("LevelBar").GetFloat("_Cutoff"), 0.5f, 0.6f);
