@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -55,7 +56,16 @@ public class Komande {
 				Kadrovi(1);
 				break;
 			case "upisi":
-				Trazi(reci[1]).GetComponent<InputField>().text = linija.Trim().Split(' ', 3).ElementAtOrDefault(2) ?? string.Empty;
+				// A tap on the field, held as long as a finger's (0.1 s); as it ends, the field gets the focus.
+				InputField polje = Trazi(reci[1]).GetComponent<InputField>();
+				Pokazi(reci[1]);
+				Input.MisDrzi = true;
+				Kadrovi(6);
+				Input.MisDrzi = false;
+				polje.ActivateInputField();
+				Kadrovi(1);
+				polje.text = linija.Trim().Split(' ', 3).ElementAtOrDefault(2) ?? string.Empty;
+				polje.DeactivateInputField();
 				Kadrovi(1);
 				break;
 			case "cekaj":
@@ -70,6 +80,11 @@ public class Komande {
 			case "ukljuci":
 			case "iskljuci":
 				Trazi(reci[1]).SetActive(reci[0] == "ukljuci");
+				Kadrovi(1);
+				break;
+			case "postavi":
+				FieldInfo zastavica = typeof(KontrolaMacke).GetField(reci[1], BindingFlags.Public | BindingFlags.Static) ?? throw new ArgumentException("Nema zastavice " + reci[1]);
+				zastavica.SetValue(null, reci[2] == "da");
 				Kadrovi(1);
 				break;
 			case "instaliraj":

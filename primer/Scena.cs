@@ -179,6 +179,8 @@ public class Scena {
 		forma.adresaServera = adresaNewslettera;
 		forma.nameField = Polje("NameField", ekranNewslettera);
 		forma.emailField = Polje("EmailField", ekranNewslettera);
+		forma.nameField.onEndEdit.AddListener(tekst => forma.EndEditName());
+		forma.emailField.onEndEdit.AddListener(tekst => forma.EndEditEmail());
 		forma.errorName = Objekat("ErrorName", ekranNewslettera);
 		forma.errorEmail = Objekat("ErrorEmail", ekranNewslettera);
 		forma.HudCamera = Kamera;

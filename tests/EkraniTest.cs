@@ -114,7 +114,7 @@ public class EkraniTest : TestIgre {
 		Izvrsi("iskljuci Hrana", "cekaj 1.1");
 		Assert.InRange(Nadji("Slot").transform.position.x, 4f, 6f);
 		Assert.True(Vidi("Hrana"));
-		KontrolaMacke.PodigoHranu = true;
+		Izvrsi("postavi PodigoHranu da");
 		float x = Nadji("Slot").transform.position.x;
 		Izvrsi("cekaj 1");
 		Assert.Equal(x, Nadji("Slot").transform.position.x);

@@ -38,6 +38,17 @@ public class NewsletterTest : TestIgre {
 	}
 
 	[Fact]
+	public void PosleImenaFokusPrelaziNaEmailIFormaJeGorePosleEmailaSeVracaDole () {
+		Izvrsi("ekran 7", "upisi NameField Ana");
+		Assert.True(Nadji("EmailField").GetComponent<InputField>().isFocused);
+		Assert.Equal(2.9f, Nadji("Forma").transform.localPosition.y);
+		Assert.False(Vidi("IntroTekst"));
+		Izvrsi("upisi EmailField ana@example.com", "cekaj 1");
+		Assert.Equal(-1.58f, Nadji("Forma").transform.localPosition.y);
+		Assert.True(Vidi("IntroTekst"));
+	}
+
+	[Fact]
 	public void NeuspeloSlanjeVracaPolja () {
 		Izvrsi("ekran 7");
 		Nadji("EmailSubscription").GetComponent<EmailSubscription>().adresaServera = "http://127.0.0.1:1/subscribe";
