@@ -221,7 +221,8 @@ public class PrikaziReklamuSleep : MonoBehaviour
 
     void OtvoriOskara()
     {
-        GameObject.Find("Komunikacija").SendMessage("LogujDogadjaj", "OtvaraIzbubble:oscar");
+        if (GameObject.Find("Komunikacija"))
+            GameObject.Find("Komunikacija").SendMessage("LogujDogadjaj", "OtvaraIzbubble:oscar");
 
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.oscarthecat.myvirtualpet");
 

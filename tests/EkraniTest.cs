@@ -47,6 +47,8 @@ public class EkraniTest : TestIgre {
 		Assert.Equal("https://play.google.com/store/apps/details?id=com.emmathecat.fruitmania", Application.OtvoreneAdrese.Single());
 		Assert.Contains("OtvaraIzbubble:emmablast", Telefon.Dogadjaji);
 		Assert.False(Vidi("PrikaziReklamuSleep"));
+		Izvrsi("iskljuci Komunikacija", "ukljuci PrikaziReklamuSleep", "cekaj 0.3", "klik OscarDugme");
+		Assert.Equal("https://play.google.com/store/apps/details?id=com.oscarthecat.myvirtualpet", Application.OtvoreneAdrese.Last());
 	}
 
 	[Fact]
