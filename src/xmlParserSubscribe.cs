@@ -53,7 +53,7 @@ public class xmlParserSubscribe : MonoBehaviour {
             Tekstovi[ii].text = node.ChildNodes[brojkeZaTekstove[ii]].InnerText;
             if (ii != 0)
             {
-                tmpScale = float.Parse(node.ChildNodes[brojkeZaTekstove[ii]].Attributes[0].Value.ToString());
+                tmpScale = float.Parse(node.ChildNodes[brojkeZaTekstove[ii]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 tmpVect.x = tmpScale;
                 tmpVect.y = tmpScale;
                 tmpVect.z = tmpScale;
@@ -96,6 +96,8 @@ public class xmlParserSubscribe : MonoBehaviour {
         {
             Tekstovi[ii].text = ArabicFixer.Fix(Tekstovi[ii].text);
         }
+        nameTXT.placeholder.GetComponent<Text>().text = ArabicFixer.Fix(nameTXT.placeholder.GetComponent<Text>().text);
+        emailTXT.placeholder.GetComponent<Text>().text = ArabicFixer.Fix(emailTXT.placeholder.GetComponent<Text>().text);
     
 
     }

@@ -83,6 +83,6 @@ public class NewsletterTest : TestIgre {
 		Izvrsi("ekran 3", "ekran 7");
 		Assert.Equal("\uFE93\uFEAE\uFEB8\uFEE8\uFEDF\uFE8D", Tekst("SubscribeTekst0").Split(' ')[1]);
 		Assert.Equal("ObicanFont", Nadji("SubscribeTekst0").GetComponent<TextMesh>().font.name);
-		Assert.Equal("\u0627\u0633\u0645\u0643", Nadji("NameFieldPlaceholder").GetComponent<Text>().text);
+		Assert.Equal("\uFEDA\uFEE4\uFEB3\uFE8D", Nadji("NameFieldPlaceholder").GetComponent<Text>().text);
 	}
 }
