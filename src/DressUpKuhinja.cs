@@ -18,7 +18,7 @@ public class DressUpKuhinja : MonoBehaviour
     public GameObject[] BeliDugmici;
     public GameObject[] PlaviDugmici;
     public Camera HudCamera;
-    private string rez;
+    private string rez = string.Empty;
 
     //kontrola tastera
     private int TrenutnoSelektovan;

@@ -16,7 +16,7 @@ public class DressUpKupatila : MonoBehaviour {
 	public GameObject[] BeliDugmici;
 	public GameObject[] PlaviDugmici;
 	public Camera HudCamera;
-	private string rez;
+	private string rez = string.Empty;
 	
 	/*
 	levels

@@ -344,7 +344,7 @@ public class EmailSubscription : MonoBehaviour
         WWWForm form = new WWWForm();
 
         form.headers["Method"] = "POST";
-        form.headers["Accept"] = "applicaton/json";
+        form.headers["Accept"] = "application/json";
 
         string jezik = PlayerPrefs.GetString("jezik", "Engleski");
 

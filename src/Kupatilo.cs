@@ -172,6 +172,7 @@ public class Kupatilo : MonoBehaviour {
 			if (Xpoz > -0.18f)
 			{
 				Quaternion rotacija = Quaternion.Euler(0, 22, 337);
+				Tus.transform.rotation = Quaternion.Lerp(Tus.transform.rotation, rotacija, 0.05f);
 				if(Tus.transform.position.x < 0.12f)
 				{
 					if (Tus.transform.position.x > -0.48)
@@ -183,6 +184,7 @@ public class Kupatilo : MonoBehaviour {
 			else
 			{
 				Quaternion rotacija = Quaternion.Euler(0, 22, 22);
+				Tus.transform.rotation = Quaternion.Lerp(Tus.transform.rotation, rotacija, 0.05f);
 				if (Tus.transform.position.x < 0.12f)
 				{
 					if (Tus.transform.position.x > -0.48)
@@ -195,6 +197,7 @@ public class Kupatilo : MonoBehaviour {
 		else
 		{
 			Tus.transform.position = Vector3.MoveTowards(Tus.transform.position, pocPozTus, 0.05f);
+			Tus.transform.rotation = Quaternion.Lerp(Tus.transform.rotation, pocRotTus, 0.12f);
 		}
 		if (poceoSundjer)
 		{
