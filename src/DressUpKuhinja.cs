@@ -1,12 +1,4 @@
-using System.IO.Ports;
-using System.Linq;
-using System;
-using System.Reflection.Emit;
-using System.Security.Cryptography;
-using Random = UnityEngine.Random;
 using UnityEngine;
-using UnityEngine.UI;
-using ArabicSupport;
 
 public class DressUpKuhinja : MonoBehaviour
 {

@@ -1,7 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
-using System.Xml.Serialization;
-using ArabicSupport;
 
 public class LevelKontroler : MonoBehaviour {
 
