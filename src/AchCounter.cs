@@ -30,10 +30,9 @@ public class AchCounter : MonoBehaviour {
 		// This is an equality check, so the unlock fires only on exactly the fiftieth play. With
 		// test set, it fires on every play.
 		if(brojTicTac == 50 || test){
-			int otkljucavanje = 0 ;
 			// The int selects the achievement: 0 TicTac, 1 Jump, 2 Spikes, 3 Flappy, 4 Food. An
 			// object named GooglePlay must exist in the scene.
-			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", otkljucavanje);
+			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", 0);
 		}
 	}
 	
@@ -42,8 +41,7 @@ public class AchCounter : MonoBehaviour {
 		Debug.Log("brojPaljenjajump " + brojJump);
 		PlayerPrefs.SetInt("brojJump" , brojJump);
 		if(brojJump == 50 || test){
-			int otkljucavanje = 1 ;
-			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", otkljucavanje);
+			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", 1);
 		}
 	}
 	
@@ -52,8 +50,7 @@ public class AchCounter : MonoBehaviour {
 		Debug.Log("brojPaljenjaspikes " + brojSpikes);
 		PlayerPrefs.SetInt("brojSpikes" , brojSpikes);
 		if(brojSpikes == 50 || test){
-			int otkljucavanje = 2 ;
-			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", otkljucavanje);
+			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", 2);
 		}
 	}
 	
@@ -62,8 +59,7 @@ public class AchCounter : MonoBehaviour {
 		Debug.Log("brojPaljenjaflappy " + brojFlappy);
 		PlayerPrefs.SetInt("brojFlappy" , brojFlappy);
 		if(brojFlappy == 50 || test){
-			int otkljucavanje = 3;
-			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", otkljucavanje);
+			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", 3);
 		}
 	}
 	
@@ -72,8 +68,7 @@ public class AchCounter : MonoBehaviour {
 		Debug.Log("brojPaljenjafood " + brojFood);
 		PlayerPrefs.SetInt("brojFood" , brojFood);
 		if(brojFood == 50 || test){
-			int otkljucavanje = 4;
-			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", otkljucavanje);
+			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", 4);
 		}
 	}
 	

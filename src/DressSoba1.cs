@@ -32,8 +32,7 @@ public class DressSoba1 : MonoBehaviour {
 
 	public Vector2 VratiTilingZid(int kojiZid)
 	{
-		Vector2 tilingZida=new Vector2(TilingXZid[kojiZid],TilingYZid[kojiZid]);
-		return tilingZida;
+		return new Vector2(TilingXZid[kojiZid],TilingYZid[kojiZid]);
 	}
 
 	//podovi
@@ -46,8 +45,7 @@ public class DressSoba1 : MonoBehaviour {
 
 	public Vector2 VratiTilingPod(int kojiPod)
 	{
-		Vector2 tilingZida=new Vector2(TilingXPod[kojiPod],TilingYPod[kojiPod]);
-		return tilingZida;
+		return new Vector2(TilingXPod[kojiPod],TilingYPod[kojiPod]);
 	}
 
 
@@ -267,8 +265,7 @@ public class DressSoba1 : MonoBehaviour {
                     }
                     else if (rez2 == "CloseDuggme")
                     {
-                        int pp=0;
-                        GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",pp);
+                        GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 0);
                         DugmiciGlavni.SetActive(true);
                         GameObject.Find("Glavni").SendMessage("UkljuciPrethodnu");
 
@@ -346,8 +343,7 @@ public class DressSoba1 : MonoBehaviour {
 	public void IzaberiDeo()
 	{
 
-		int pp=0;
-		GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",pp);
+		GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 0);
 
 		if(TrenutnoSelektovan==0)
 		{

@@ -216,8 +216,7 @@ public class DressUpKuhinja : MonoBehaviour
                     }
 					else if(ree== "CloseDuggme")
 					{
-						int zvuk=0;
-						GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",zvuk);
+						GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 0);
 						DugmiciGlavni.SetActive(true);
 						GameObject.Find("Glavni").SendMessage("UkljuciPrethodnu");
 					}
@@ -285,8 +284,7 @@ public class DressUpKuhinja : MonoBehaviour
 
     public void IzaberiDeo()
     {
-        int zvuk=0;
-		GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",zvuk);
+		GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 0);
         if (TrenutnoSelektovan == 0)
 
         {
@@ -434,14 +432,12 @@ public class DressUpKuhinja : MonoBehaviour
 
     public Vector2 VratiTilingZidKuhinja(int kojiZid)
     {
-        Vector2 vratiTiling = new Vector2(TilingXZid[kojiZid], TilingYZid[kojiZid]);
-        return vratiTiling;
+        return new Vector2(TilingXZid[kojiZid], TilingYZid[kojiZid]);
     }
 
     public Vector2 VratiTilingSto(int kojiPod)
     {
-        Vector2 vratiTiling = new Vector2(TilingXSto[kojiPod], TilingYSto[kojiPod]);
-        return vratiTiling;
+        return new Vector2(TilingXSto[kojiPod], TilingYSto[kojiPod]);
     }
 
 

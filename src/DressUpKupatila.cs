@@ -174,8 +174,7 @@ public class DressUpKupatila : MonoBehaviour {
 			{
 				if(rez.Contains("Duggme"))
 				{
-					string rez2;
-					rez2 = RaycastFunct(Input.mousePosition);
+					string rez2 = RaycastFunct(Input.mousePosition);
 					
 					if(rez == rez2)
 					{
@@ -274,8 +273,7 @@ public class DressUpKupatila : MonoBehaviour {
 													if(rez2 == "CloseDuggme")
 													{
 
-														int pokusaj = 0;
-														GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",pokusaj);
+														GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",0);
 														DugmiciGlavni.SetActive(true);
 														GameObject.Find("Glavni").SendMessage("UkljuciPrethodnu");
 
@@ -411,8 +409,7 @@ public class DressUpKupatila : MonoBehaviour {
 	public void IzaberiDeo()
 	{
 
-		int nesto = 0;
-		GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",nesto);
+		GameObject.Find("ZvuciSve").SendMessage("PustiZvuk",0);
 
 		if(TrenutnoSelektovan==0)
 		{
@@ -595,14 +592,12 @@ public class DressUpKupatila : MonoBehaviour {
 	
 	public Vector2 VratiTilingZidKupatilo(int kojiZid)
 	{
-		Vector2 tiling= new Vector2(TilingXZid[kojiZid],TilingYZid[kojiZid]);
-		return tiling;
+		return new Vector2(TilingXZid[kojiZid],TilingYZid[kojiZid]);
 	}
 	
 	public Vector2 VratiTilingPodKupatilo(int kojiPod)
 	{
-		Vector2 tiling= new Vector2(TilingXPod[kojiPod],TilingYPod[kojiPod]);
-		return tiling;
+		return new Vector2(TilingXPod[kojiPod],TilingYPod[kojiPod]);
 	}
 	
 	void PrebaciSlikuVrata(int broj)

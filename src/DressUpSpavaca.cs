@@ -176,16 +176,14 @@ public class DressUpSpavaca : MonoBehaviour {
 				}
 				else if(str2 == "CloseDuggme")
 				{
-					int zvuk = 0;
-					GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", zvuk);
+					GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 0);
 					DugmiciGlavni.SetActive(true);
 					GameObject.Find("Glavni").SendMessage("UkljuciPrethodnu");
 					
 				}
 				else if (str2 == "ZakljucanoDuggme")
 				{
-					int Zvuk = 43;
-					GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", Zvuk);
+					GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 43);
 					
 				}
 			}
@@ -244,8 +242,7 @@ public class DressUpSpavaca : MonoBehaviour {
 
 	public void IzaberiDeo()
 	{
-		int Zvuk = 0;
-		GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", Zvuk);
+		GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 0);
 		if (TrenutnoSelektovan == 0)
 		{
 			IzaberiZid();
@@ -373,14 +370,12 @@ public class DressUpSpavaca : MonoBehaviour {
 
 	public Vector2 VratiTilingZidSpavaca(int kojiZid)
 	{
-		Vector2 Vratiti = new Vector2(TilingXZid[kojiZid], TilingYZid[kojiZid]);
-		return Vratiti;
+		return new Vector2(TilingXZid[kojiZid], TilingYZid[kojiZid]);
 	}
 
 	public Vector2 VratiTilingPosteljina(int kojiPod)
 	{
-		Vector2 Vratiti = new Vector2(TilingXPosteljina[kojiPod], TilingYPosteljina[kojiPod]);
-		return Vratiti;
+		return new Vector2(TilingXPosteljina[kojiPod], TilingYPosteljina[kojiPod]);
 	}
 
 	public void VratiNaOdabrane()

@@ -279,8 +279,8 @@ public class EmailSubscription : MonoBehaviour
             bool da;
             bool da2;
 
-            name = nameField.text.ToString();
-            email = emailField.text.ToString();
+            name = nameField.text;
+            email = emailField.text;
 
             if (!IsAllNumbers(name))
             {
@@ -367,9 +367,7 @@ public class EmailSubscription : MonoBehaviour
         form.AddField("Igrica", "MyTalkingDog");
         form.AddField("list", kojaLista);
 
-        var headers = form.headers;
-
-        WWW w = new WWW(adresaServera, form.data, headers);
+        WWW w = new WWW(adresaServera, form.data, form.headers);
 
         yield return w;
 
@@ -482,7 +480,7 @@ public class EmailSubscription : MonoBehaviour
 
     bool VerifyEmailAddress(string address)
     {
-        string[] host = (address).Split(new char[] {'@'});
+        string[] host = address.Split(new char[] {'@'});
         if (host[0].Length < 1 || IsAllNumbers(host[0]))
         {
             return false;

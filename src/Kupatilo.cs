@@ -69,8 +69,7 @@ public class Kupatilo : MonoBehaviour {
 		KontrolaMacke.DaLiJeUKupatilo = false;
 		KontrolaMacke.ImaPenu = false;
 
-		GameObject[] Penice;
-		Penice = GameObject.FindGameObjectsWithTag("penatag");
+		GameObject[] Penice = GameObject.FindGameObjectsWithTag("penatag");
 		for (int i = 0; i < Penice.Length; i++)
 		{
 			Object.Destroy(Penice[i]);
@@ -80,8 +79,7 @@ public class Kupatilo : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		GameObject[] Penice;
-		Penice = GameObject.FindGameObjectsWithTag("penatag");
+		GameObject[] Penice = GameObject.FindGameObjectsWithTag("penatag");
 		if (Penice.Length != 0)
 		{
 			KontrolaMacke.ImaPenu = true;
@@ -131,7 +129,6 @@ public class Kupatilo : MonoBehaviour {
 		}
 		else if (Input.GetMouseButtonUp(0))
 		{
-			string str2 = RaycastFunct(Input.mousePosition);
 			if (poceoTus)
 			{
 				ZavrsiTus();
@@ -381,8 +378,7 @@ public class Kupatilo : MonoBehaviour {
 	IEnumerator SaljiDaljeZaTutorijal()
 	{
 		yield return new WaitForSeconds(3f);
-		int pom = 0;
-		GameObject.Find("Glavni").SendMessage("ProveriTutorijal",pom);
+		GameObject.Find("Glavni").SendMessage("ProveriTutorijal", 0);
 	}
 
 

@@ -389,16 +389,14 @@ public class LevelKontroler : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        float odnos = (float)Poeni / MaxPoeniLevel[Mathf.Min(level, MaxPoeniLevel.Length) - 1];
+        float odnos = Poeni / MaxPoeniLevel[Mathf.Min(level, MaxPoeniLevel.Length) - 1];
         OdnosTemp = Mathf.Lerp(OdnosTemp, odnos, 0.02f);
         if (OdnosTemp > 1)
         {
             ProveriPoene();
         }
 
-        float cutOffVrednost;
-
-        cutOffVrednost = (1 - OdnosTemp);
+        float cutOffVrednost = 1 - OdnosTemp;
 		if (cutOffVrednost < 0.002f) {
 			cutOffVrednost = 0.002f;
 		}

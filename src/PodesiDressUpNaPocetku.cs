@@ -351,9 +351,9 @@ public class PodesiDressUpNaPocetku : MonoBehaviour {
 		// Bedding and pillow share one texture and one tiling, so the pattern matches across both.
 		Vector2 temp = dressSpavaca.VratiTilingPosteljina (broj);
 		PosteljinaMat.mainTexture = Resources.Load ("Posteljine/Posteljina" + broj.ToString ()) as Texture2D;
-		PosteljinaMat.mainTextureScale = new Vector2(temp.x,temp.y);
+		PosteljinaMat.mainTextureScale = temp;
 		JastukMat.mainTexture = Resources.Load ("Posteljine/Posteljina" + broj.ToString ()) as Texture2D;
-		JastukMat.mainTextureScale = new Vector2(temp.x,temp.y);
+		JastukMat.mainTextureScale = temp;
 		Resources.UnloadUnusedAssets ();
 	}
 

@@ -53,7 +53,7 @@ public class xmlParserSubscribe : MonoBehaviour {
             Tekstovi[ii].text = node.ChildNodes[brojkeZaTekstove[ii]].InnerText;
             if (ii != 0)
             {
-                tmpScale = float.Parse(node.ChildNodes[brojkeZaTekstove[ii]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                tmpScale = float.Parse(node.ChildNodes[brojkeZaTekstove[ii]].Attributes[0].Value, System.Globalization.CultureInfo.InvariantCulture);
                 tmpVect.x = tmpScale;
                 tmpVect.y = tmpScale;
                 tmpVect.z = tmpScale;
