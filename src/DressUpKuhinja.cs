@@ -138,10 +138,10 @@ public class DressUpKuhinja : MonoBehaviour
             
             if (rez.Contains("Duggme"))
             {
-                string ree = RaycastFunct(Input.mousePosition);
-                if (rez == ree)
+                string rez2 = RaycastFunct(Input.mousePosition);
+                if (rez == rez2)
                 {
-                    if (ree == "ZidDuggme")
+                    if (rez2 == "ZidDuggme")
                     {
 						ctrlZvuka.PustiZvuk(1);
 						
@@ -157,7 +157,7 @@ public class DressUpKuhinja : MonoBehaviour
 							ProveriDeo();
 						}
                     }
-                    else if (ree == "StoDuggme")
+                    else if (rez2 == "StoDuggme")
                     {
 						ctrlZvuka.PustiZvuk(1);
 						
@@ -174,7 +174,7 @@ public class DressUpKuhinja : MonoBehaviour
 						}
                     }
 					
-					 else if (ree == "FriziderDuggme")
+					 else if (rez2 == "FriziderDuggme")
                     {
 						ctrlZvuka.PustiZvuk(1);
 						
@@ -191,36 +191,36 @@ public class DressUpKuhinja : MonoBehaviour
 						}
                     }
 					
-                    else if (ree == "StrelicaLevoDuggme")
+                    else if (rez2 == "StrelicaLevoDuggme")
                     {
 						ctrlZvuka.PustiZvuk(1);
 						PromeniLevo();
                         ProveriDeo();
                     }
-                    else if (ree == "StrelicaDesnoDuggme")
+                    else if (rez2 == "StrelicaDesnoDuggme")
                     {
 						ctrlZvuka.PustiZvuk(1);
 						PromeniDesno();
                         ProveriDeo();
                     }
-                    else if (ree == "SveSelektovanoDuggme")
+                    else if (rez2 == "SveSelektovanoDuggme")
                     {             
 						//Nista
 					}
 					
 					
-                    else if (ree == "OtkljucanoDuggme")
+                    else if (rez2 == "OtkljucanoDuggme")
                     {
                         IzaberiDeo();
                         ProveriDeo();
                     }
-					else if(ree== "CloseDuggme")
+					else if(rez2== "CloseDuggme")
 					{
 						GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 0);
 						DugmiciGlavni.SetActive(true);
 						GameObject.Find("Glavni").SendMessage("UkljuciPrethodnu");
 					}
-					else if (ree == "ZakljucanoDuggme")
+					else if (rez2 == "ZakljucanoDuggme")
                     {             
 						GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 43);
                     }
@@ -293,7 +293,7 @@ public class DressUpKuhinja : MonoBehaviour
         }
         else if (TrenutnoSelektovan == 1)
         {
-            IzaberiPod();
+            IzaberiSto();
         }
 		else if (TrenutnoSelektovan == 2)
 		{
@@ -332,7 +332,7 @@ public class DressUpKuhinja : MonoBehaviour
         {
             BrojTrenutanSto = 0;
         }
-        PrebaciSlikuPod(BrojTrenutanSto);
+        PrebaciSlikuSto(BrojTrenutanSto);
     }
 
     public void PromeniPodLevo()
@@ -342,7 +342,7 @@ public class DressUpKuhinja : MonoBehaviour
         {
             BrojTrenutanSto = (StoloviLeveli.Length-1);
         }
-        PrebaciSlikuPod(BrojTrenutanSto);
+        PrebaciSlikuSto(BrojTrenutanSto);
 
 
     }
@@ -379,7 +379,7 @@ public class DressUpKuhinja : MonoBehaviour
         PlayerPrefs.SetInt("SelektovanZidKuhinja", BrojIzabranZid);
     }
 
-    private void IzaberiPod()
+    private void IzaberiSto()
     {
         BrojIzabranSto = BrojTrenutanSto;
         PlayerPrefs.SetInt("SelektovanStoKuhinja", BrojIzabranSto);
@@ -422,7 +422,7 @@ public class DressUpKuhinja : MonoBehaviour
     }
 
 
-    private void PrebaciSlikuPod(int broj)
+    private void PrebaciSlikuSto(int broj)
     {
         StoMat.mainTexture = Resources.Load("KuhinjaStoljnjaci/Stoljnjak" + broj) as Texture2D;
         StoMat.mainTextureScale = new Vector2(TilingXSto[broj], TilingYSto[broj]);
@@ -435,9 +435,9 @@ public class DressUpKuhinja : MonoBehaviour
         return new Vector2(TilingXZid[kojiZid], TilingYZid[kojiZid]);
     }
 
-    public Vector2 VratiTilingSto(int kojiPod)
+    public Vector2 VratiTilingSto(int kojiSto)
     {
-        return new Vector2(TilingXSto[kojiPod], TilingYSto[kojiPod]);
+        return new Vector2(TilingXSto[kojiSto], TilingYSto[kojiSto]);
     }
 
 
@@ -446,7 +446,7 @@ public class DressUpKuhinja : MonoBehaviour
         PrebaciSlikuZid(BrojIzabranZid);
         BrojTrenutanZid = BrojIzabranZid;
 
-        PrebaciSlikuPod(BrojIzabranSto);
+        PrebaciSlikuSto(BrojIzabranSto);
         BrojTrenutanSto = BrojIzabranSto;
 
 		PrebaciSlikuFrizider(BrojIzabranFrizider);
@@ -460,7 +460,7 @@ public class DressUpKuhinja : MonoBehaviour
 
     public void ProveriDeo()
     {
-        bool Probaj = false;
+        bool NewItem = false;
         //proveri da li je izabran ili nije i da li je na dostupnom LEVELU
 
         if (TrenutnoSelektovan == 0)
@@ -484,7 +484,7 @@ public class DressUpKuhinja : MonoBehaviour
                     {
                         
                             PlayerPrefs.SetString("Zidovi" + BrojTrenutanZid, "aaa");
-                            Probaj = true;                       
+                            NewItem = true;                       
 						
 
                     }
@@ -519,7 +519,7 @@ public class DressUpKuhinja : MonoBehaviour
 					{
                         
                             PlayerPrefs.SetString("Stolovi" + BrojTrenutanSto, "aaa");
-                            Probaj = true;                        
+                            NewItem = true;                        
 
                     }
                 }
@@ -552,7 +552,7 @@ public class DressUpKuhinja : MonoBehaviour
 					{
                         
                             PlayerPrefs.SetString("Frizideri" + BrojTrenutanFrizider, "aaa");
-                            Probaj = true;                        
+                            NewItem = true;                        
 
                     }
                 }
@@ -565,7 +565,7 @@ public class DressUpKuhinja : MonoBehaviour
             }
         }
 
-        if (Probaj)
+        if (NewItem)
         {
             NewStuff.SetActive(true);
 		}

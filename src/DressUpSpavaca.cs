@@ -69,7 +69,7 @@ public class DressUpSpavaca : MonoBehaviour {
 	string RaycastFunct(Vector3 tach)
 	{
 		RaycastHit hit;
-		Ray ray = this.HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+		Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
 		if (Physics.Raycast(ray, out hit, 30f))
 			return hit.transform.name;
 		return string.Empty;
@@ -100,15 +100,15 @@ public class DressUpSpavaca : MonoBehaviour {
 			rez = RaycastFunct(Input.mousePosition);
 			if (rez.Contains("Duggme"))
 			{
-				this.AnimateButton(GameObject.Find(rez), 1);
+				AnimateButton(GameObject.Find(rez), 1);
 			}
 		}
 		else if (Input.GetMouseButtonUp(0) && rez.Contains("Duggme"))
 		{
-			string str2 = RaycastFunct(Input.mousePosition);
-			if (rez == str2)
+			string rez2 = RaycastFunct(Input.mousePosition);
+			if (rez == rez2)
 			{
-				if (str2 == "ZidDuggme")
+				if (rez2 == "ZidDuggme")
 				{
 					ctrlZvuka.PustiZvuk(1);
 					if (TrenutnoSelektovan == 0)
@@ -123,7 +123,7 @@ public class DressUpSpavaca : MonoBehaviour {
 						ProveriDeo();
 					}
 				}
-				else if (str2 == "StoDuggme")
+				else if (rez2 == "StoDuggme")
 				{
 					ctrlZvuka.PustiZvuk(1);
 					if (TrenutnoSelektovan == 1)
@@ -139,7 +139,7 @@ public class DressUpSpavaca : MonoBehaviour {
 					}
 						
 				}
-				else if (str2 == "LampeDuggme")
+				else if (rez2 == "LampeDuggme")
 				{
 					ctrlZvuka.PustiZvuk(1);
 					if (TrenutnoSelektovan == 2)
@@ -154,34 +154,34 @@ public class DressUpSpavaca : MonoBehaviour {
 						ProveriDeo();
 					}
 				}
-				else if (str2 == "StrelicaLevoDuggme")
+				else if (rez2 == "StrelicaLevoDuggme")
 				{
 					ctrlZvuka.PustiZvuk(1);
 					PromeniLevo();
 					ProveriDeo();
 				}
-				else if (str2 == "StrelicaDesnoDuggme")
+				else if (rez2 == "StrelicaDesnoDuggme")
 				{
 					ctrlZvuka.PustiZvuk(1);
 					PromeniDesno();
 					ProveriDeo();
 				}
-				else if (str2 == "SveSelektovanoDuggme")
+				else if (rez2 == "SveSelektovanoDuggme")
 				{
 				} 
-				else if (str2 == "OtkljucanoDuggme")
+				else if (rez2 == "OtkljucanoDuggme")
 				{
 					IzaberiDeo();
 					ProveriDeo();
 				}
-				else if(str2 == "CloseDuggme")
+				else if(rez2 == "CloseDuggme")
 				{
 					GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 0);
 					DugmiciGlavni.SetActive(true);
 					GameObject.Find("Glavni").SendMessage("UkljuciPrethodnu");
 					
 				}
-				else if (str2 == "ZakljucanoDuggme")
+				else if (rez2 == "ZakljucanoDuggme")
 				{
 					GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 43);
 					
@@ -249,7 +249,7 @@ public class DressUpSpavaca : MonoBehaviour {
 		}
 		else if (TrenutnoSelektovan == 1)
 		{
-			IzaberiPod();
+			IzaberiPosteljinu();
 		}
 		else if (TrenutnoSelektovan == 2)
 		{
@@ -308,7 +308,7 @@ public class DressUpSpavaca : MonoBehaviour {
 		{
 			BrojTrenutnaPosteljina = 0;
 		}
-		PrebaciSlikuPod(BrojTrenutnaPosteljina);
+		PrebaciSlikuPosteljina(BrojTrenutnaPosteljina);
 	}
 
 	public void PromeniPodLevo()
@@ -318,7 +318,7 @@ public class DressUpSpavaca : MonoBehaviour {
 		{
 			BrojTrenutnaPosteljina = 24;
 		}
-		PrebaciSlikuPod(BrojTrenutnaPosteljina);
+		PrebaciSlikuPosteljina(BrojTrenutnaPosteljina);
 	}
 
 	public void PromeniZidDesno()
@@ -347,7 +347,7 @@ public class DressUpSpavaca : MonoBehaviour {
 		PlayerPrefs.SetInt("SelektovanZidSpavaca", BrojIzabranZid);
 	}
 
-	void IzaberiPod()
+	void IzaberiPosteljinu()
 	{
 		BrojIzabranaPosteljina = BrojTrenutnaPosteljina;
 		PlayerPrefs.SetInt("SelektovanaPosteljina", BrojIzabranaPosteljina);
@@ -359,7 +359,7 @@ public class DressUpSpavaca : MonoBehaviour {
 		ZidMat.mainTextureScale = new Vector2(TilingXZid[broj], TilingYZid[broj]);
 		Resources.UnloadUnusedAssets();
 	}
-	void PrebaciSlikuPod(int broj)
+	void PrebaciSlikuPosteljina(int broj)
 	{
 		PosteljinaMat.mainTexture = Resources.Load("Posteljine/Posteljina" + broj.ToString()) as Texture2D;
 		PosteljinaMat.mainTextureScale = new Vector2(TilingXPosteljina[broj], TilingYPosteljina[broj]);
@@ -373,16 +373,16 @@ public class DressUpSpavaca : MonoBehaviour {
 		return new Vector2(TilingXZid[kojiZid], TilingYZid[kojiZid]);
 	}
 
-	public Vector2 VratiTilingPosteljina(int kojiPod)
+	public Vector2 VratiTilingPosteljina(int kojaPosteljina)
 	{
-		return new Vector2(TilingXPosteljina[kojiPod], TilingYPosteljina[kojiPod]);
+		return new Vector2(TilingXPosteljina[kojaPosteljina], TilingYPosteljina[kojaPosteljina]);
 	}
 
 	public void VratiNaOdabrane()
 	{
 		PrebaciSlikuZid(BrojIzabranZid);
 		BrojTrenutanZid = BrojIzabranZid;
-		PrebaciSlikuPod(BrojIzabranaPosteljina);
+		PrebaciSlikuPosteljina(BrojIzabranaPosteljina);
 		BrojTrenutnaPosteljina = BrojIzabranaPosteljina;
 		PrebaciSlikuLampa(BrojIzabrananaLampa);
 		BrojTrenutnaLampa = BrojIzabrananaLampa;

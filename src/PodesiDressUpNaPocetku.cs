@@ -131,12 +131,12 @@ public class PodesiDressUpNaPocetku : MonoBehaviour {
 		}
 		// Exactly one pair is shown when the index is in range. -1 or an out-of-range value hides
 		// them all.
-		for (int casm = 0;casm < Naocare.Length;casm++) {
-			if(casm == BrojIzabraneNaocare) 
+		for (int i = 0;i < Naocare.Length;i++) {
+			if(i == BrojIzabraneNaocare) 
 			{ 
-				Naocare[casm].SetActive(true); 
+				Naocare[i].SetActive(true); 
 			} else { 
-				Naocare[casm].SetActive(false); 
+				Naocare[i].SetActive(false); 
 			}
 		}
 		// The texture path is built from the number, e.g. skin 3 gives "Odela/Textura3". If the
@@ -173,14 +173,14 @@ public class PodesiDressUpNaPocetku : MonoBehaviour {
 	/// PoliceDress is indexed in step with Police, so it must be at least as long as Police.
 	/// </summary>
 	void PrebaciSlikuPolica(int broj){
-		for (int casm = 0;casm < Police.Length;casm++) {
-			if(casm == broj) 
+		for (int i = 0;i < Police.Length;i++) {
+			if(i == broj) 
 			{ 
-				Police[casm].SetActive(true); 
-				PoliceDress[casm].SetActive(true); 
+				Police[i].SetActive(true); 
+				PoliceDress[i].SetActive(true); 
 			} else { 
-				Police[casm].SetActive(false); 
-				PoliceDress[casm].SetActive(false);
+				Police[i].SetActive(false); 
+				PoliceDress[i].SetActive(false);
 			}
 		}
 		// This frees textures that are no longer referenced after the swap. It runs after every
@@ -189,14 +189,14 @@ public class PodesiDressUpNaPocetku : MonoBehaviour {
 	}
 
 	void PrebaciSlikuRegal(int broj){
-		for (int casm = 0;casm < Regali.Length;casm++) {
-			if(casm == broj) 
+		for (int i = 0;i < Regali.Length;i++) {
+			if(i == broj) 
 			{ 
-				Regali[casm].SetActive(true); 
-				RegaliDress[casm].SetActive(true); 
+				Regali[i].SetActive(true); 
+				RegaliDress[i].SetActive(true); 
 			} else { 
-				Regali[casm].SetActive(false); 
-				RegaliDress[casm].SetActive(false);
+				Regali[i].SetActive(false); 
+				RegaliDress[i].SetActive(false);
 			}
 		}
 		Resources.UnloadUnusedAssets ();
@@ -239,14 +239,14 @@ public class PodesiDressUpNaPocetku : MonoBehaviour {
 	}
 
 	void PrebaciSlikuFrizider(int broj){
-		for (int casm = 0;casm < Frizideri.Length;casm++) {
-			if(casm == broj) 
+		for (int i = 0;i < Frizideri.Length;i++) {
+			if(i == broj) 
 			{ 
-				Frizideri[casm].SetActive(true); 
-				FrizideriDress[casm].SetActive(true); 
+				Frizideri[i].SetActive(true); 
+				FrizideriDress[i].SetActive(true); 
 			} else { 
-				Frizideri[casm].SetActive(false); 
-				FrizideriDress[casm].SetActive(false);
+				Frizideri[i].SetActive(false); 
+				FrizideriDress[i].SetActive(false);
 			}
 		}
 		Resources.UnloadUnusedAssets ();
@@ -328,14 +328,14 @@ public class PodesiDressUpNaPocetku : MonoBehaviour {
 	}
 
 	void PrebaciSlikuLampa(int broj){
-		for (int casm = 0;casm < Lampe.Length;casm++) {
-			if(casm == broj) 
+		for (int i = 0;i < Lampe.Length;i++) {
+			if(i == broj) 
 			{ 
-				Lampe[casm].SetActive(true); 
-				LampeDress[casm].SetActive(true); 
+				Lampe[i].SetActive(true); 
+				LampeDress[i].SetActive(true); 
 			} else { 
-				Lampe[casm].SetActive(false); 
-				LampeDress[casm].SetActive(false);
+				Lampe[i].SetActive(false); 
+				LampeDress[i].SetActive(false);
 			}
 		}
 		Resources.UnloadUnusedAssets ();

@@ -19,9 +19,9 @@ public class WatchedVideoDijalog : MonoBehaviour
     void OnEnable()
     {
 
-        int brReklama = PlayerPrefs.GetInt("BrojPotions", 1);
-        brReklama++;
-        PlayerPrefs.SetInt("BrojPotions", brReklama);
+        int potions = PlayerPrefs.GetInt("BrojPotions", 1);
+        potions++;
+        PlayerPrefs.SetInt("BrojPotions", potions);
 
         KontrolaMacke.aktivnidodatniekrani = true;
 
