@@ -11,8 +11,6 @@ public class AchCounter : MonoBehaviour {
 	private int brojFlappy ;
 	private int brojFood ;
 	
-	public AchCounter(){}
-	
 	// Use this for initialization
 	void Start () {
 		// A missing key reads as 0, so on first launch every count starts from zero.

@@ -17,7 +17,6 @@ public class FAQ : MonoBehaviour {
 	private bool PoceoScroll;				//Sme li scroll
 
 
-	public FAQ () {}
 	void OnEnable () {
 		// The flag stays true only while this screen is enabled.
 		KontrolaMacke.aktivnidodatniekrani = true;

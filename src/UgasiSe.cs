@@ -3,8 +3,6 @@ using System.Collections;
 
 public class UgasiSe : MonoBehaviour {
 
-	public UgasiSe () {}
-	
 	void OnEnable () {
 		StartCoroutine ("Ugasi");
 	}
