@@ -109,7 +109,7 @@ public class LevelKontroler : MonoBehaviour {
 		meshSlika1.SetActive (true);
 		meshSlika2.SetActive (true);
         int brojac = 0;
-        for (int i = 0; i < (ZidoviLeveli.Length); i++)
+        for (int i = 0; i < ZidoviLeveli.Length; i++)
         {
             if (ZidoviLeveli[i] == level)
             {
@@ -117,7 +117,7 @@ public class LevelKontroler : MonoBehaviour {
                 brojac++;
             }
         }
-        for (int i = 0; i < (PodoviLeveli.Length); i++)
+        for (int i = 0; i < PodoviLeveli.Length; i++)
         {
             if (PodoviLeveli[i] == level)
             {
@@ -125,7 +125,7 @@ public class LevelKontroler : MonoBehaviour {
                 brojac++;
             }
         }
-        for (int i = 0; i < (TepisiLeveli.Length); i++)
+        for (int i = 0; i < TepisiLeveli.Length; i++)
         {
             if (TepisiLeveli[i] == level)
             {
@@ -133,7 +133,7 @@ public class LevelKontroler : MonoBehaviour {
                 brojac++;
             }
         }
-        for (int i = 0; i < (StoloviLeveli.Length); i++)
+        for (int i = 0; i < StoloviLeveli.Length; i++)
         {
             if (StoloviLeveli[i] == level)
             {
@@ -141,7 +141,7 @@ public class LevelKontroler : MonoBehaviour {
                 brojac++;
             }
         }
-        for (int i = 0; i < (PodoviKupatiloLeveli.Length); i++)
+        for (int i = 0; i < PodoviKupatiloLeveli.Length; i++)
         {
             if (PodoviKupatiloLeveli[i] == level)
             {
@@ -149,7 +149,7 @@ public class LevelKontroler : MonoBehaviour {
                 brojac++;
             }
         }
-        for (int i = 0; i < (TepisiKupatiloLeveli.Length); i++)
+        for (int i = 0; i < TepisiKupatiloLeveli.Length; i++)
         {
             if (TepisiKupatiloLeveli[i] == level)
             {
@@ -157,7 +157,7 @@ public class LevelKontroler : MonoBehaviour {
                 brojac++;
             }
         }
-        for (int i = 0; i < (VrataLeveli.Length); i++)
+        for (int i = 0; i < VrataLeveli.Length; i++)
         {
             if (VrataLeveli[i] == level)
             {
@@ -165,7 +165,7 @@ public class LevelKontroler : MonoBehaviour {
                 brojac++;
             }
         }
-        for (int i = 0; i < (PosteljineLeveli.Length); i++)
+        for (int i = 0; i < PosteljineLeveli.Length; i++)
         {
             if (PosteljineLeveli[i] == level)
             {
@@ -173,7 +173,7 @@ public class LevelKontroler : MonoBehaviour {
                 brojac++;
             }
         }
-        for (int i = 0; i < (DressupLeveli.Length); i++)
+        for (int i = 0; i < DressupLeveli.Length; i++)
         {
             if (DressupLeveli[i] == level)
             {
@@ -181,7 +181,7 @@ public class LevelKontroler : MonoBehaviour {
                 brojac++;
             }
         }
-        for (int i = 0; i < (OutfitLeveli.Length); i++)
+        for (int i = 0; i < OutfitLeveli.Length; i++)
         {
             if (OutfitLeveli[i] == level)
             {
@@ -189,7 +189,7 @@ public class LevelKontroler : MonoBehaviour {
                 brojac++;
             }
         }
-        for (int i = 0; i < (NaocareLeveli.Length); i++)
+        for (int i = 0; i < NaocareLeveli.Length; i++)
         {
             if (NaocareLeveli[i] == level)
             {
@@ -197,7 +197,7 @@ public class LevelKontroler : MonoBehaviour {
                 brojac++;
             }
         }
-		for (int i = 0; i < (RegaliLeveli.Length); i++)
+		for (int i = 0; i < RegaliLeveli.Length; i++)
 		{
 			if (RegaliLeveli[i] == level)
 			{
@@ -205,7 +205,7 @@ public class LevelKontroler : MonoBehaviour {
 				brojac++;
 			}
 		}
-		for (int i = 0; i < (PoliceLeveli.Length); i++)
+		for (int i = 0; i < PoliceLeveli.Length; i++)
 		{
 			if (PoliceLeveli[i] == level)
 			{
@@ -213,7 +213,7 @@ public class LevelKontroler : MonoBehaviour {
 				brojac++;
 			}
 		}
-		for (int i = 0; i < (FrizideriLeveli.Length); i++)
+		for (int i = 0; i < FrizideriLeveli.Length; i++)
 		{
 			if (FrizideriLeveli[i] == level)
 			{
@@ -221,7 +221,7 @@ public class LevelKontroler : MonoBehaviour {
 				brojac++;
 			}
 		}
-		for (int i = 0; i < (LampeLeveli.Length); i++)
+		for (int i = 0; i < LampeLeveli.Length; i++)
 		{
 			if (LampeLeveli[i] == level)
 			{
