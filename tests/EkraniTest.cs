@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J11-J14 and J16-J19: the FAQ, the sister apps and the video ads, the splash, the conveyor, the small effects and the iOS bridge.
+// The FAQ, the sister apps and the video ads, the splash, the conveyor, the small effects and the iOS bridge.
 public class EkraniTest : TestIgre {
 
 	int StanjeFAQ () {
@@ -11,7 +11,7 @@ public class EkraniTest : TestIgre {
 	}
 
 	[Fact]
-	public void J11_FAQOtvaraIZatvaraPoljeSkrolujeIZatvaraSe () {
+	public void FAQOtvaraIZatvaraPoljeSkrolujeIZatvaraSe () {
 		Izvrsi("ekran 6", "klik Polje3");
 		Assert.Equal(3, StanjeFAQ());
 		Assert.True(Nadji("Polje3").GetComponent<Animator>().GetBool("PoljeSpusteno"));
@@ -38,7 +38,7 @@ public class EkraniTest : TestIgre {
 	}
 
 	[Fact]
-	public void J12_OblacicNudiPrvuNeinstaliranuIgricu () {
+	public void OblacicNudiPrvuNeinstaliranuIgricu () {
 		Telefon.InstaliraniPaketi.Add("com.mashathedog.myvirtualpet");
 		Izvrsi("ukljuci PrikaziReklamuSleep", "cekaj 0.3");
 		Assert.True(Vidi("EmmaBlastBubble"));
@@ -60,7 +60,7 @@ public class EkraniTest : TestIgre {
 	}
 
 	[Fact]
-	public void J13_IkoniceSestrinskihIgricaNaPrikazuINaNastavku () {
+	public void IkoniceSestrinskihIgricaNaPrikazuINaNastavku () {
 		Telefon.InstaliraniPaketi.Add(Scena.SestrinskeIgrice[0]);
 		Izvrsi("ukljuci DownloadIcons");
 		Assert.True(Vidi("IkonicaPlay0") && !Vidi("IkonicaDownload0"));
@@ -73,7 +73,7 @@ public class EkraniTest : TestIgre {
 	}
 
 	[Fact]
-	public void J14_VideoZaPotion () {
+	public void VideoZaPotion () {
 		Izvrsi("ekran 8");
 		Assert.Equal(0f, Time.timeScale);
 		Izvrsi("klik WatchDuggme");
@@ -101,7 +101,7 @@ public class EkraniTest : TestIgre {
 	}
 
 	[Fact]
-	public void J16_SplashJeSlika1Do3IliPoslednjaBezSlucajnosti () {
+	public void SplashJeSlika1Do3IliPoslednjaBezSlucajnosti () {
 		Assert.Contains(Nadji("Splash").GetComponent<SpriteRenderer>().sprite.name, new[] { "1", "2", "3" });
 		Nadji("Splash").GetComponent<PodesiSplash>().ukljucenRandom = false;
 		PodesiSplash.brojkaZaSplash = 3;
@@ -110,7 +110,7 @@ public class EkraniTest : TestIgre {
 	}
 
 	[Fact]
-	public void J17_SlotIdeLevoVracaSeIPokazujeHranu () {
+	public void SlotIdeLevoVracaSeIPokazujeHranu () {
 		Izvrsi("cekaj 1");
 		Assert.Equal(-0.74f, Nadji("Slot").transform.position.x, 2);
 		Izvrsi("iskljuci Hrana", "cekaj 1.1");
@@ -123,7 +123,7 @@ public class EkraniTest : TestIgre {
 	}
 
 	[Fact]
-	public void J18_UgasiSeIZvezdiceSeGase () {
+	public void UgasiSeIZvezdiceSeGase () {
 		Izvrsi("ukljuci UgasiSe", "cekaj 0.5");
 		Assert.True(Vidi("UgasiSe"));
 		Izvrsi("cekaj 0.1");
@@ -137,7 +137,7 @@ public class EkraniTest : TestIgre {
 	}
 
 	[Fact]
-	public void J19_BinderVanIPhoneaNeRadiNista () {
+	public void BinderVanIPhoneaNeRadiNista () {
 		Assert.Null(Record.Exception(() => Izvrsi("posalji Binder Kupovina paket", "posalji Binder PustiReklame x", "posalji Binder PostScore6 skor", "posalji Binder OpenLeaderboard x")));
 		Assert.Null(Record.Exception(() => Binder.MikrofonPermisija("x")));
 	}

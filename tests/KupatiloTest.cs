@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J6: washing the pet in the bathroom.
+// Washing the pet in the bathroom.
 public class KupatiloTest : TestIgre {
 
 	void Sapunjaj () {
@@ -13,7 +13,7 @@ public class KupatiloTest : TestIgre {
 	}
 
 	[Fact]
-	public void J6_SundjerPeniTusSperePenuOkupanaMackaZavrsavaTutorijal () {
+	public void SundjerPeniTusSperePenuOkupanaMackaZavrsavaTutorijal () {
 		Izvrsi("ekran 5");
 		Assert.True(Vidi("Tutorijal0"));
 		Sapunjaj();

@@ -2,11 +2,11 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// J7 and J8: points and levels, and the minigames' achievements.
+// Points and levels, and the minigames' achievements.
 public class LevelTest : TestIgre {
 
 	[Fact]
-	public void J7_PoeniPrekoMaksimumaDizuLevelDajuPotionIPokazujuDvaDela () {
+	public void PoeniPrekoMaksimumaDizuLevelDajuPotionIPokazujuDvaDela () {
 		Assert.Equal("1", Tekst("BrojPotions"));
 		PlayerPrefs.SetString("tutorijal", "aaa");
 		Izvrsi("posalji LevelKontroler PovecajPoene 10", "cekaj 2");
@@ -56,7 +56,7 @@ public class LevelTest : TestIgre {
 	}
 
 	[Fact]
-	public void J8_AchievementSeOtkljucavaNaPedesetomIgranju () {
+	public void AchievementSeOtkljucavaNaPedesetomIgranju () {
 		for (int i = 0; i < 49; i++) Izvrsi("posalji AchCounter PovecajJump");
 		Assert.Empty(Social.Izvestaji);
 		Izvrsi("posalji AchCounter PovecajJump");

@@ -3,11 +3,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J9 and J10: the newsletter form and its texts in the chosen language.
+// The newsletter form and its texts in the chosen language.
 public class NewsletterTest : TestIgre {
 
 	[Fact]
-	public void J9_DobroImeIEmailSeSaljuIPrijavaSeCuva () {
+	public void DobroImeIEmailSeSaljuIPrijavaSeCuva () {
 		PlayerPrefs.SetString("jezik", "Arapski");
 		int pre = Server.Pretplatnici.Count;
 		Izvrsi("ekran 7", "upisi NameField Ana Petrovic", "upisi EmailField ana@example.com", "klik SendDugme", "cekaj 0.1");
@@ -61,7 +61,7 @@ public class NewsletterTest : TestIgre {
 	}
 
 	[Fact]
-	public void J10_EkranPrijavePokazujeTekstoveIzabranogJezika () {
+	public void EkranPrijavePokazujeTekstoveIzabranogJezika () {
 		Izvrsi("ekran 7");
 		Assert.Equal("Newsletter", Tekst("SubscribeTekst0"));
 		Assert.Equal("Subscribe to our newsletter", Tekst("SubscribeTekst1"));

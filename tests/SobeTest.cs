@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-// J1-J5: the four dress-up screens and the saved decor shown at start.
+// The four dress-up screens and the saved decor shown at start.
 public class SobeTest : TestIgre {
 
 	[Fact]
-	public void J1_DnevnaSobaBiraZidICuvaGa () {
+	public void DnevnaSobaBiraZidICuvaGa () {
 		Izvrsi("ekran 0", "klik StrelicaDesnoDuggme", "klik StrelicaDesnoDuggme");
 		Assert.Equal("PaternZid2", Tekstura("ZidDnevna"));
 		Assert.True(Vidi("OtkljucanoDuggme"));
@@ -16,7 +16,7 @@ public class SobeTest : TestIgre {
 	}
 
 	[Fact]
-	public void J2_KuhinjaBiraStoljnjakIFrizider () {
+	public void KuhinjaBiraStoljnjakIFrizider () {
 		Izvrsi("ekran 1", "klik StoDuggme", "klik OtkljucanoDuggme", "klik FriziderDuggme", "klik OtkljucanoDuggme", "klik CloseDuggme");
 		Assert.Equal("Stoljnjak1", Tekstura("Stoljnjak"));
 		Assert.True(Vidi("Frizider1"));
@@ -26,7 +26,7 @@ public class SobeTest : TestIgre {
 	}
 
 	[Fact]
-	public void J3_KupatiloBiraZidPlociceVrataITepih () {
+	public void KupatiloBiraZidPlociceVrataITepih () {
 		Izvrsi("ekran 2", "klik ZidDuggme", "klik OtkljucanoDuggme", "klik PodDuggme", "klik OtkljucanoDuggme",
 			"klik VrataDuggme", "klik OtkljucanoDuggme", "klik TepihDuggme", "klik OtkljucanoDuggme", "klik CloseDuggme");
 		Assert.Equal("PaternZid2", Tekstura("ZidKupatila"));
@@ -40,7 +40,7 @@ public class SobeTest : TestIgre {
 	}
 
 	[Fact]
-	public void J4_SpavacaBiraZidPosteljinuILampu () {
+	public void SpavacaBiraZidPosteljinuILampu () {
 		Izvrsi("ekran 4", "klik ZidDuggme", "klik OtkljucanoDuggme", "klik StoDuggme", "klik OtkljucanoDuggme",
 			"klik LampeDuggme", "klik OtkljucanoDuggme", "klik CloseDuggme");
 		Assert.Equal("PaternZid3", Tekstura("ZidSpavace"));
@@ -51,7 +51,7 @@ public class SobeTest : TestIgre {
 	}
 
 	[Fact]
-	public void J5_PosleRestartaSeVidiSacuvanoUredjenjeIOdelo () {
+	public void PosleRestartaSeVidiSacuvanoUredjenjeIOdelo () {
 		foreach (var izbor in new[] { ("SelektovanZid", 4), ("SelektovanPod", 2), ("SelektovanTepih", 3), ("SelektovanRegalDnevna", 1), ("SelektovanaPolicaDnevna", 1),
 			("SelektovanZidKuhinja", 5), ("SelektovanStoKuhinja", 6), ("SelektovanFriziderKuhinja", 1), ("SelektovanZidKupatilo", 7), ("SelektovanPodKupatilo", 3),
 			("SelektovanaVrataKupatilo", 2), ("SelektovanTepihKupatilo", 4), ("SelektovanZidSpavaca", 8), ("SelektovanaPosteljina", 5), ("SelektovanaLampaSpavaca", 1),
